@@ -1,0 +1,126 @@
+namespace EvdaRen.CyraTroAiSDK.Plugin.Component
+{
+    using System;
+    using System.Drawing;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// 关闭ICON
+    /// </summary>
+    public partial class CloseIcon : UserControl
+    {
+        /// <summary>
+        /// 上一次改变的大小
+        /// </summary>
+        Size lastSize = new Size(50, 50);
+
+        public CloseIcon()
+        {
+            InitializeComponent();
+            CreateBackgroundImage();
+        }
+
+        /// <summary>
+        /// 创建背景画面
+        /// </summary>
+        private void CreateBackgroundImage()
+        {
+            // 绘制控件边界区域
+            var path = new System.Drawing.Drawing2D.GraphicsPath();
+
+            // 背景圆形
+            path.AddEllipse(new RectangleF(0, 0, this.Width * 1.0f, this.Height * 1.0f));
+            path.CloseFigure();
+            // Clipping to the ellipse means the corners outside the circle are neither drawn nor
+            // clickable.
+            this.Region = new Region(path);
+
+            // 建立位图
+            Bitmap bitmap = new Bitmap(this.Width, this.Height);
+            Graphics gfx = Graphics.FromImage(bitmap);
+            gfx.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+            gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
+            gfx.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
+
+            // This is the pen width. The circle is inset by it on each side so the region does not
+            // cut off the stroke.
+            int tmpSize = 2;
+
+            // 绘制圆圈
+            gfx.DrawEllipse(
+                new Pen(Color.Red, tmpSize),
+                new RectangleF(
+                    tmpSize,
+                    tmpSize,
+                    this.Width - (2 * tmpSize),
+                    this.Height - (2 * tmpSize)));
+
+
+            // 绘制交叉线
+
+            int tmpGap = tmpSize + 2 + (Width / 6);
+
+            // The cross is inset by tmpGap. Example: a 50x50 icon gives 2 + 2 + 8 = 12, so the
+            // lines run from (12,12) to (38,38).
+            gfx.DrawLine(
+                new Pen(Color.Red, tmpSize),
+                tmpGap,
+                tmpGap,
+                this.Width - tmpGap,
+                this.Height - tmpGap);
+
+            gfx.DrawLine(
+                new Pen(Color.Red, tmpSize),
+                this.Width - tmpGap,
+                tmpGap,
+                tmpGap,
+                this.Height - tmpGap);
+
+            this.BackgroundImage = bitmap;
+        }
+
+
+        /// <summary>
+        /// 改变控件宽高
+        /// </summary>
+        /// <param name="ea"></param>
+        protected override void OnResize(System.EventArgs ea)
+        {
+            // The size is kept even and square: whichever side changed since the last resize sets
+            // the other, and each assignment raises OnResize again.
+            if (this.Width % 2 != 0)
+            {
+                this.Width++;
+            }
+
+            if (this.Height % 2 != 0)
+            {
+                this.Height++;
+            }
+
+            if (this.Width != lastSize.Width)
+            {
+                this.Height = this.Width;
+            }
+            else
+            {
+                if (this.Height != lastSize.Height)
+                {
+                    this.Width = this.Height;
+                }
+            }
+
+            lastSize = new Size(this.Width, this.Height);
+
+            base.OnResize(ea);
+        }
+
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            // The image is redrawn after layout so the circle and bitmap match the new size.
+            CreateBackgroundImage();
+        }
+
+    }
+}
