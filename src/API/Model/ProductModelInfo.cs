@@ -1,0 +1,9 @@
+namespace EvdaRen.CyraTroAiSDK.Plugin.API.Model
+{
+    /// <summary>
+    /// 型号信息
+    /// </summary>
+    public class ProductModelInfo
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace EvdaRen.CyraTroAiSDK.Plugin.API.Model
+{
+    /// <summary>
+    /// 门店基本信息
+    /// </summary>
+    public class ShopBaseInfo
+    {
+    }
+}
