@@ -527,7 +527,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                     // The sleep is derived from the selected fps: 30 fps gives 1000 / 30 = 33 ms
                     // and 25 fps gives 40 ms. An fps above 1000 gives 0 ms. A missing or
                     // non-positive fps falls back to 40 ms.
-                    if (this.selectedCamera?.SupportInfo?.Fps is long fps && fps > 0)
+                    if (this.selectedCamera?.SupportInfoCache?.Fps is long fps && fps > 0)
                     {
                         System.Threading.Thread.Sleep(1000 / (int)fps);
                     }
