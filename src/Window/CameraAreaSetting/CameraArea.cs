@@ -121,7 +121,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
 
             // Empty image data is checked before the status code, so a failed reply with no data
             // shows no error and keeps the last frame on screen.
-            if (reply.ImgData.Length == 0)
+            if (string.IsNullOrEmpty(reply.ImgDataBase64))
             {
                 // 没有文件数据忽略
                 return;
