@@ -499,15 +499,16 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
         protected override void OnResize(System.EventArgs e)
         {
             // 确保坐标点是同一个方向上可达
-            if (Width % 2 != 0)
+            if (Width % 2 != 0 && Dock == DockStyle.None)
             {
                 // Assigning Width or Height here raises OnResize again, and the nested call sees
                 // the corrected value. Sizes are kept even, at least minSize, and at least twice
-                // the point size.
+                // the point size. A docked control keeps the size its parent gives it, as the
+                // parent's layout would undo the change and resize it again without end.
                 Width++;
             }
 
-            if (Height % 2 != 0)
+            if (Height % 2 != 0 && Dock == DockStyle.None)
             {
                 Height++;
             }
