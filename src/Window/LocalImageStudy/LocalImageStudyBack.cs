@@ -46,13 +46,12 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.LocalImageStudy
         /// </summary>
         private void ShowSchedule(ProgressBar bar, Label text, ScheduleInfo info)
         {
+            bar.Value = 0;
             if (info == null)
             {
-                bar.Value = 0;
                 text.Text = "";
                 return;
             }
-            bar.Value = 0;
             bar.Maximum = info.Total;
             bar.Value = Math.Min(info.Finished, info.Total);
             text.Text = string.Format("{0}/{1}", info.Finished, info.Total);
