@@ -52,16 +52,12 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Stubs
             ListStudyFiles();
             listener.Prefixes.Add(string.Format("http://127.0.0.1:{0}/", port));
             listener.Prefixes.Add(string.Format("http://localhost:{0}/", port));
+            // Each area starts as the frame less a tenth on every side.
+            var inset = new CameraAreaInfo { LeftTopX = 1, LeftTopY = 1, RightTopX = 9, RightTopY = 1, RightBottomX = 9, RightBottomY = 9, LeftBottomX = 1, LeftBottomY = 9 };
             foreach (var camera in cameras)
             {
                 var s = camera.SupportInfo;
-                areas[camera.Id] = new CameraAreaInfo
-                {
-                    LeftTopX = s.Width / 10, LeftTopY = s.Height / 10,
-                    RightTopX = s.Width * 9 / 10, RightTopY = s.Height / 10,
-                    RightBottomX = s.Width * 9 / 10, RightBottomY = s.Height * 9 / 10,
-                    LeftBottomX = s.Width / 10, LeftBottomY = s.Height * 9 / 10,
-                };
+                areas[camera.Id] = ScaleArea(inset, v => v * s.Width / 10, v => v * s.Height / 10);
             }
             openCamera = cameras[0];
         }
@@ -183,21 +179,23 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Stubs
                 {
                     return Reply(ReplyCodeType.ErrParams, "相机不支持该分辨率");
                 }
-                var a = areas[camera.Id];
                 var old = camera.SupportInfo;
-                Func<int, int> x = v => v * supportInfo.Width / old.Width;
-                Func<int, int> y = v => v * supportInfo.Height / old.Height;
-                areas[camera.Id] = new CameraAreaInfo
-                {
-                    LeftTopX = x(a.LeftTopX), LeftTopY = y(a.LeftTopY),
-                    RightTopX = x(a.RightTopX), RightTopY = y(a.RightTopY),
-                    RightBottomX = x(a.RightBottomX), RightBottomY = y(a.RightBottomY),
-                    LeftBottomX = x(a.LeftBottomX), LeftBottomY = y(a.LeftBottomY),
-                };
+                areas[camera.Id] = ScaleArea(areas[camera.Id], v => v * supportInfo.Width / old.Width, v => v * supportInfo.Height / old.Height);
                 camera.SupportInfo = supportInfo;
             }
             openCamera = camera;
             return Reply(ReplyCodeType.Success, "打开相机成功");
+        }
+
+        static CameraAreaInfo ScaleArea(CameraAreaInfo a, Func<int, int> x, Func<int, int> y)
+        {
+            return new CameraAreaInfo
+            {
+                LeftTopX = x(a.LeftTopX), LeftTopY = y(a.LeftTopY),
+                RightTopX = x(a.RightTopX), RightTopY = y(a.RightTopY),
+                RightBottomX = x(a.RightBottomX), RightBottomY = y(a.RightBottomY),
+                LeftBottomX = x(a.LeftBottomX), LeftBottomY = y(a.LeftBottomY),
+            };
         }
 
         /// <summary>
