@@ -67,6 +67,9 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Tests
             Assert.Contains("WebException", list.Status.Msg);
             Assert.Equal(ReplyCodeType.ErrUnknown, open.Code);
             Assert.Contains("WebException", open.Msg);
+            // A failed reply carries no data, and its text form still serializes.
+            Assert.Contains("WebException", api.GetCameraImage().ToJson());
+            Assert.Contains("WebException", api.GetStudyData().ToString());
         }
     }
 }

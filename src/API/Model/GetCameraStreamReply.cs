@@ -21,9 +21,9 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.API.Model
         public string ImgDataBase64 { get; set; }
 
         /// <summary>
-        /// The property has no JsonProperty and is still public, so default settings would also
-        /// serialize it; the getter then throws when ImgDataBase64 is null.
+        /// The property is ignored by serialization, so the image is written once, as imgData.
         /// </summary>
+        [JsonIgnore]
         public byte[] ImgData
         {
             // This decodes again on every read, and throws for a null or malformed string.
@@ -41,7 +41,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.API.Model
         }
 
         /// <summary>
-        /// The settings decide whether the ImgData property is also emitted next to imgData.
+        /// Only imgData carries the image; the ImgData property is not emitted.
         /// </summary>
         public virtual string ToJson()
         {

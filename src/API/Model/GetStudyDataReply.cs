@@ -14,6 +14,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.API.Model
         [JsonProperty("studyData", NullValueHandling = NullValueHandling.Ignore)]
         public string StudyDataBase64 { get; set; }
 
+        [JsonIgnore]
         public byte[] StudyData
         {
             get => Convert.FromBase64String(StudyDataBase64);
@@ -47,9 +48,8 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.API.Model
         }
 
         /// <summary>
-        /// Timestamp is always written, as 0 when unset. The StudyData property has no
-        /// JsonProperty, so the settings decide whether it is also written; when StudyDataBase64 is
-        /// null, its getter throws.
+        /// Timestamp is always written, as 0 when unset. The StudyData property is ignored, so the
+        /// data is written once, as studyData.
         /// </summary>
         public virtual string ToJson()
         {
