@@ -143,6 +143,21 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Tests
         }
 
         [Fact]
+        public void SaveBeforeAnyAreaLoadedShowsAnErrorInstead()
+        {
+            using (var down = new CameraArea(CommandLine.Parse(new[] { "-h", "127.0.0.1", "-p", Ui.FreePort().ToString() })))
+            {
+                down.Show();
+
+                Ui.Get<Button>(down, "SaveBtn").PerformClick();
+
+                Assert.Equal("未获取到识别区域", Ui.Get<MsgBox>(down, "MessageBox").Text);
+                Assert.Equal(Red, Ui.Get<MsgBox>(down, "MessageBox").ForeColor);
+                down.Close();
+            }
+        }
+
+        [Fact]
         public void GearPointsTheWindowAtTheServiceConfirmedInTheDialog()
         {
             var otherPort = Ui.FreePort();

@@ -597,6 +597,12 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
             this.NoneBtn.Focus();
             // 获取当前顺序
             Point[] points = CameraImageBox.MovePoints;
+            // Before an area has loaded there are no points to send.
+            if (points.Length < 4)
+            {
+                MessageBox.Error("未获取到识别区域", 2000);
+                return;
+            }
             Console.WriteLine("坐标信息：");
             for (int i = 0; i < points.Length; i++)
             {
