@@ -1,6 +1,8 @@
 using System;
 using System.Drawing;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Windows.Forms;
 using EvdaRen.CyraTroAiSDK.Plugin.API.Client;
 using EvdaRen.CyraTroAiSDK.Plugin.API.Model;
@@ -208,9 +210,41 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Tests
             Assert.Equal(Red, Message.ForeColor);
 
             var stale = Images.Image;
+            using (ServeUndecodableFrames(port))
+            {
+                Ui.Pump(300);
+            }
             service = new RecognitionService(port, null);
             service.Start();
             Ui.Until(() => Images.Image != stale, "the preview to pick up");
+        }
+
+        /// <summary>
+        /// Answers every request on the port with a successful frame reply whose data is no image.
+        /// </summary>
+        static HttpListener ServeUndecodableFrames(int port)
+        {
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            var reply = Encoding.UTF8.GetBytes(new GetCameraStreamReply { ImgDataBase64 = "AAAA", Status = new PublicReply { Code = ReplyCodeType.Success } }.ToJson());
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        var context = listener.GetContext();
+                        context.Response.OutputStream.Write(reply, 0, reply.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                    // The listener was closed.
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
         }
 
         [Fact]

@@ -519,11 +519,20 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                 });
 
                 // This condition is always true while the loop runs on that same thread, so the
-                // loop only ends when Form1_FormClosing calls Abort; the resulting
-                // ThreadAbortException is logged by the catch below.
+                // loop only ends when Form1_FormClosing calls Abort, or on a failure once the form
+                // is disposed; the exception is logged by the catch below.
                 while (this.loadCameraImageThread.IsAlive)
                 {
-                    LoadCameraImage(true);
+                    try
+                    {
+                        LoadCameraImage(true);
+                    }
+                    catch (Exception ex) when (!this.IsDisposed)
+                    {
+                        // A frame that fails, such as one that is no image, is only logged, and the
+                        // next one is fetched.
+                        Console.WriteLine(ex);
+                    }
                     // The sleep is derived from the selected fps: 30 fps gives 1000 / 30 = 33 ms
                     // and 25 fps gives 40 ms. An fps above 1000 gives 0 ms. A missing or
                     // non-positive fps falls back to 40 ms.
