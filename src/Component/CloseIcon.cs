@@ -33,7 +33,9 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             path.CloseFigure();
             // Clipping to the ellipse means the corners outside the circle are neither drawn nor
             // clickable.
+            var oldRegion = this.Region;
             this.Region = new Region(path);
+            oldRegion?.Dispose();
 
             // 建立位图
             Bitmap bitmap = new Bitmap(this.Width, this.Height);
@@ -45,10 +47,11 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             // This is the pen width. The circle is inset by it on each side so the region does not
             // cut off the stroke.
             int tmpSize = 2;
+            Pen pen = new Pen(Color.Red, tmpSize);
 
             // 绘制圆圈
             gfx.DrawEllipse(
-                new Pen(Color.Red, tmpSize),
+                pen,
                 new RectangleF(
                     tmpSize,
                     tmpSize,
@@ -63,20 +66,28 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             // The cross is inset by tmpGap. Example: a 50x50 icon gives 2 + 2 + 8 = 12, so the
             // lines run from (12,12) to (38,38).
             gfx.DrawLine(
-                new Pen(Color.Red, tmpSize),
+                pen,
                 tmpGap,
                 tmpGap,
                 this.Width - tmpGap,
                 this.Height - tmpGap);
 
             gfx.DrawLine(
-                new Pen(Color.Red, tmpSize),
+                pen,
                 this.Width - tmpGap,
                 tmpGap,
                 tmpGap,
                 this.Height - tmpGap);
 
+            var oldImage = this.BackgroundImage;
             this.BackgroundImage = bitmap;
+
+            // Each layout builds these anew, so the drawing tools and the images they replace are
+            // released here.
+            oldImage?.Dispose();
+            pen.Dispose();
+            gfx.Dispose();
+            path.Dispose();
         }
 
 

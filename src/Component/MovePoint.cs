@@ -82,7 +82,9 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             // 背景圆形
             path.AddEllipse(new RectangleF(0, 0, this.Width * 1.0f, this.Height * 1.0f));
             path.CloseFigure();
+            var oldRegion = this.Region;
             this.Region = new Region(path);
+            oldRegion?.Dispose();
 
             // 绘制控件的背景图
             Bitmap bitmap = new Bitmap(this.Width, this.Height);
@@ -106,8 +108,9 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
                 new Rectangle(gap, gap, size, size));
 
             // 绘制外围的描边
+            Pen pen = new Pen(this.BackColor, 4);
             gfx.DrawArc(
-                new Pen(this.BackColor, 4),
+                pen,
                 new RectangleF(
                     0,
                     0,
@@ -117,7 +120,17 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
                 360);
 
             // 设置控件的背景图片
+            var oldImage = this.BackgroundImage;
             this.BackgroundImage = bitmap;
+
+            // Each layout builds these anew, so the drawing tools and the images they replace are
+            // released here.
+            oldImage?.Dispose();
+            pen.Dispose();
+            tmpBrush.Dispose();
+            b.Dispose();
+            gfx.Dispose();
+            path.Dispose();
         }
 
         /// <summary>
