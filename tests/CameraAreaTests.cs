@@ -261,6 +261,15 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Tests
                 Assert.InRange(raw[i].X - back[i].X, 0, Math.Ceiling(ratio));
                 Assert.InRange(raw[i].Y - back[i].Y, 0, Math.Ceiling(ratio));
             }
+
+            var old = Ui.Get<MovePoint[]>(box, "movePoints");
+            var background = old[0].BackgroundImage;
+            old[0].PerformLayout();
+            Assert.Throws<ArgumentException>(() => background.Width);
+
+            box.MovePoints = null;
+            Assert.Empty(box.Controls.OfType<MovePoint>());
+            Assert.All(old, p => Assert.True(p.IsDisposed));
         }
     }
 }

@@ -117,16 +117,19 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             // by the gap into control coordinates and clamped onto the image area.
             set
             {
-                if (value == null)
-                {
-                    movePoints = new MovePoint[0];
-                    return;
-                }
-
                 // 清空旧的标记点
                 foreach (var point in movePoints)
                 {
                     Controls.Remove(point);
+                    point.Dispose();
+                }
+                // The outline is drawn from the points, so it is redrawn with them.
+                ImageBox.Invalidate();
+
+                if (value == null)
+                {
+                    movePoints = new MovePoint[0];
+                    return;
                 }
 
                 // 从新的坐标列表里重新创建标记点
