@@ -662,6 +662,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
 
             // Alpha 180 of 255 leaves the image partly visible under the outline.
             gr.DrawPolygon(thickPen, points.ToArray());
+            thickPen.Dispose();
         }
     }
 }

@@ -49,6 +49,9 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
                     float _y = (e.Bounds.Height - _sf.Height) / 2.0F;
                     if (_y <= 0) _y = 0;
                     e.DrawBackground();
+                    SolidBrush backBrush = new SolidBrush(e.BackColor);
+                    SolidBrush itemBrush = new SolidBrush(bgColor.Invoke());
+                    SolidBrush textBrush = new SolidBrush(ForeColor);
                     Rectangle _rect01 = new Rectangle(
                         e.Bounds.Left,
                         e.Bounds.Top,
@@ -56,7 +59,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
                         e.Bounds.Height
                     );
                     e.Graphics.FillRectangle(
-                        new SolidBrush(e.BackColor),
+                        backBrush,
                         _rect01
                     );
                     int _temp = 0;
@@ -70,11 +73,14 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
                     // This second fill covers the first one. With both insets at zero it spans the
                     // whole item bounds.
                     e.Graphics.FillRectangle(
-                        new SolidBrush(bgColor.Invoke()),
+                        itemBrush,
                         _rect02
                     );
-                    e.Graphics.DrawString(_txt, Font, new SolidBrush(ForeColor), new RectangleF(e.Bounds.X + _x, e.Bounds.Y + _y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
+                    e.Graphics.DrawString(_txt, Font, textBrush, new RectangleF(e.Bounds.X + _x, e.Bounds.Y + _y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
                     e.DrawFocusRectangle();
+                    backBrush.Dispose();
+                    itemBrush.Dispose();
+                    textBrush.Dispose();
                 }
             }
             catch (Exception ex)

@@ -56,9 +56,9 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
         }
         private void NewMessage(string msg, long ms, Color color)
         {
-            // Stopping the earlier timer keeps it from hiding this newer message early. A timer
-            // that has already fired can still queue its clear.
-            if (timer != null) timer.Stop();
+            // Disposing the earlier timer stops it, which keeps it from hiding this newer message
+            // early. A timer that has already fired can still queue its clear.
+            if (timer != null) timer.Dispose();
             Text = msg;
             ForeColor = color;
             Visible = true;
@@ -91,6 +91,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             {
                 components.Dispose();
             }
+            if (disposing && timer != null) timer.Dispose();
             base.Dispose(disposing);
         }
 
