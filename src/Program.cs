@@ -42,17 +42,17 @@ namespace EvdaRen.CyraTroAiSDK.Plugin
             if (args.Length != 0)
             {
                 var param = CommandLine.Parse(args);
-                string id;
+                string host;
                 // TryGetValue leaves a value null when its option is absent, so the log line may
                 // print blanks.
-                param.TryGetValue("-h", out id);
-                string pluginPartFullName;
-                param.TryGetValue("-p", out pluginPartFullName);
+                param.TryGetValue("-h", out host);
+                string port;
+                param.TryGetValue("-p", out port);
                 string mode;
                 param.TryGetValue("-m", out mode);
                 string windowName;
                 param.TryGetValue("-w", out windowName);
-                Console.WriteLine("命令行参数：-h={0} -p={1} -m={2} -w={3}", id, pluginPartFullName, mode, windowName);
+                Console.WriteLine("命令行参数：-h={0} -p={1} -m={2} -w={3}", host, port, mode, windowName);
                 // Only mode "1" opens image learning; a missing or any other mode falls back to
                 // the camera area setup.
                 if (mode == "1")
