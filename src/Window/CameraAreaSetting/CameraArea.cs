@@ -519,8 +519,8 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                 });
 
                 // This condition is always true while the loop runs on that same thread, so the
-                // loop only ends when Form1_FormClosing calls Abort, or on a failure once the form
-                // is disposed; the exception is logged by the catch below.
+                // loop only ends when CameraArea_FormClosing calls Abort, or on a failure once the
+                // form is disposed; the exception is logged by the catch below.
                 while (this.loadCameraImageThread.IsAlive)
                 {
                     try
@@ -552,7 +552,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
             }
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void CameraArea_Load(object sender, EventArgs e)
         {
             // 设置消息框为空
             this.CameraInfoLabel.Text = "";
@@ -563,7 +563,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
             this.loadCameraImageThread.Start();
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void CameraArea_FormClosing(object sender, FormClosingEventArgs e)
         {
             // 结束画面刷新
             this.loadCameraImageThread.Abort();
@@ -850,8 +850,8 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "识别区域配置";
             this.TopMost = true;
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CameraArea_FormClosing);
+            this.Load += new System.EventHandler(this.CameraArea_Load);
             this.SplitBox.Panel1.ResumeLayout(false);
             this.SplitBox.Panel1.PerformLayout();
             this.SplitBox.Panel2.ResumeLayout(false);
