@@ -361,7 +361,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                     {
                         Width = 0,
                         Height = 0,
-                        Fps = (long)0
+                        Fps = 0
                     };
 
                     var cameraKey = (string)CameraSelectBox.SelectedItem;
@@ -395,7 +395,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                             {
                                 Width = item.Width,
                                 Height = item.Height,
-                                Fps = (long)item.Fps
+                                Fps = item.Fps
                             };
                         }
                         else
@@ -438,7 +438,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                 {
                     Width = 0,
                     Height = 0,
-                    Fps = (long)0
+                    Fps = 0
                 };
 
                 var cameraKey = (string)CameraSelectBox.SelectedItem;
@@ -472,7 +472,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                         {
                             Width = item.Width,
                             Height = item.Height,
-                            Fps = (long)item.Fps
+                            Fps = item.Fps
                         };
                     }
                     else
