@@ -121,7 +121,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Stubs
                             CameraAreaInfo = areas[openCamera.Id],
                             TotalWidth = s.Width,
                             TotalHeight = s.Height,
-                            Cameradescription = string.Format("{0} {1}x{2} {3}fps", openCamera.Name, s.Width, s.Height, s.Fps),
+                            CameraDescription = string.Format("{0} {1}x{2} {3}fps", openCamera.Name, s.Width, s.Height, s.Fps),
                             Status = Reply(ReplyCodeType.Success, "获取识别区域成功"),
                         };
                         break;

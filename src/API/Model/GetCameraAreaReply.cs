@@ -35,7 +35,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.API.Model
         /// 相机描述
         ///</summary>
         [JsonProperty("cameradescription", NullValueHandling = NullValueHandling.Ignore)]
-        public string Cameradescription { get; set; }
+        public string CameraDescription { get; set; }
 
         /// <summary>
         /// The text form is the JSON used on the wire.

@@ -170,7 +170,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                         MessageBox.Error(reply.Status.Msg, 2000);
                         return;
                     }
-                    CameraInfoLabel.Text = "相机信息：" + reply.Cameradescription;
+                    CameraInfoLabel.Text = "相机信息：" + reply.CameraDescription;
                     CameraImageBox.ImageSize = new Size(reply.TotalWidth, reply.TotalHeight);
                     var cameraAreaInfo = reply.CameraAreaInfo;
                     // The order of these points must match the indices 0 to 3 that SaveBtn_Click
@@ -192,7 +192,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
                     MessageBox.Error(reply.Status.Msg, 2000);
                     return;
                 }
-                CameraInfoLabel.Text = "相机信息：" + reply.Cameradescription;
+                CameraInfoLabel.Text = "相机信息：" + reply.CameraDescription;
                 CameraImageBox.ImageSize = new Size(reply.TotalWidth, reply.TotalHeight);
                 var cameraAreaInfo = reply.CameraAreaInfo;
                 Point[] points = new Point[] {
