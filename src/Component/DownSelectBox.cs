@@ -40,19 +40,17 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
                 // only the base handler runs.
                 if (e.Index > -1)
                 {
-                    string _txt = GetItemText(Items[e.Index]);
-                    SizeF _sf = e.Graphics.MeasureString(_txt, Font);
-                    float _x = 0F;
-                    if (_x < 0) _x = 0;
+                    string text = GetItemText(Items[e.Index]);
+                    SizeF textSize = e.Graphics.MeasureString(text, Font);
                     // This centers the text vertically. With a 20px row and 14px text the offset
                     // is 3px, and it is clamped to 0 when the text is taller than the row.
-                    float _y = (e.Bounds.Height - _sf.Height) / 2.0F;
-                    if (_y <= 0) _y = 0;
+                    float textY = (e.Bounds.Height - textSize.Height) / 2.0F;
+                    if (textY <= 0) textY = 0;
                     e.DrawBackground();
                     SolidBrush backBrush = new SolidBrush(e.BackColor);
                     SolidBrush itemBrush = new SolidBrush(bgColor.Invoke());
                     SolidBrush textBrush = new SolidBrush(ForeColor);
-                    Rectangle _rect01 = new Rectangle(
+                    Rectangle backRect = new Rectangle(
                         e.Bounds.Left,
                         e.Bounds.Top,
                         e.Bounds.Width,
@@ -60,23 +58,23 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
                     );
                     e.Graphics.FillRectangle(
                         backBrush,
-                        _rect01
+                        backRect
                     );
-                    int _temp = 0;
-                    int _temp1 = 0;
-                    Rectangle _rect02 = new Rectangle(
-                        e.Bounds.Left + _temp,
-                        e.Bounds.Top + _temp1,
-                        e.Bounds.Width - (2 * _temp),
-                        e.Bounds.Height - (2 * _temp1)
+                    int insetX = 0;
+                    int insetY = 0;
+                    Rectangle itemRect = new Rectangle(
+                        e.Bounds.Left + insetX,
+                        e.Bounds.Top + insetY,
+                        e.Bounds.Width - (2 * insetX),
+                        e.Bounds.Height - (2 * insetY)
                     );
                     // This second fill covers the first one. With both insets at zero it spans the
                     // whole item bounds.
                     e.Graphics.FillRectangle(
                         itemBrush,
-                        _rect02
+                        itemRect
                     );
-                    e.Graphics.DrawString(_txt, Font, textBrush, new RectangleF(e.Bounds.X + _x, e.Bounds.Y + _y, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
+                    e.Graphics.DrawString(text, Font, textBrush, new RectangleF(e.Bounds.X, e.Bounds.Y + textY, e.Bounds.Width, e.Bounds.Height), StringFormat.GenericDefault);
                     e.DrawFocusRectangle();
                     backBrush.Dispose();
                     itemBrush.Dispose();
