@@ -46,38 +46,38 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
 
             // This is the pen width. The circle is inset by it on each side so the region does not
             // cut off the stroke.
-            int tmpSize = 2;
-            Pen pen = new Pen(Color.Red, tmpSize);
+            int penWidth = 2;
+            Pen pen = new Pen(Color.Red, penWidth);
 
             // 绘制圆圈
             gfx.DrawEllipse(
                 pen,
                 new RectangleF(
-                    tmpSize,
-                    tmpSize,
-                    this.Width - (2 * tmpSize),
-                    this.Height - (2 * tmpSize)));
+                    penWidth,
+                    penWidth,
+                    this.Width - (2 * penWidth),
+                    this.Height - (2 * penWidth)));
 
 
             // 绘制交叉线
 
-            int tmpGap = tmpSize + 2 + (Width / 6);
+            int crossGap = penWidth + 2 + (Width / 6);
 
-            // The cross is inset by tmpGap. Example: a 50x50 icon gives 2 + 2 + 8 = 12, so the
+            // The cross is inset by crossGap. Example: a 50x50 icon gives 2 + 2 + 8 = 12, so the
             // lines run from (12,12) to (38,38).
             gfx.DrawLine(
                 pen,
-                tmpGap,
-                tmpGap,
-                this.Width - tmpGap,
-                this.Height - tmpGap);
+                crossGap,
+                crossGap,
+                this.Width - crossGap,
+                this.Height - crossGap);
 
             gfx.DrawLine(
                 pen,
-                this.Width - tmpGap,
-                tmpGap,
-                tmpGap,
-                this.Height - tmpGap);
+                this.Width - crossGap,
+                crossGap,
+                crossGap,
+                this.Height - crossGap);
 
             var oldImage = this.BackgroundImage;
             this.BackgroundImage = bitmap;

@@ -94,17 +94,17 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             gfx.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
 
             // 填充标记点的背景
-            SolidBrush b = new SolidBrush(this.BackColor);
-            gfx.FillPath(b, path);
+            SolidBrush backBrush = new SolidBrush(this.BackColor);
+            gfx.FillPath(backBrush, path);
 
             // 填充标记点的核心区域
-            SolidBrush tmpBrush = new SolidBrush(CenterColor);
+            SolidBrush centerBrush = new SolidBrush(CenterColor);
             // Since 0.175 + 0.65 + 0.175 = 1, the core is centered. A width of 40 gives a gap of 7
             // and a size of 26.
             int gap = (int)Math.Round((this.Width * 0.175));
             int size = (int)Math.Round((this.Width * 0.65));
             gfx.FillEllipse(
-                tmpBrush,
+                centerBrush,
                 new Rectangle(gap, gap, size, size));
 
             // 绘制外围的描边
@@ -127,8 +127,8 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Component
             // released here.
             oldImage?.Dispose();
             pen.Dispose();
-            tmpBrush.Dispose();
-            b.Dispose();
+            centerBrush.Dispose();
+            backBrush.Dispose();
             gfx.Dispose();
             path.Dispose();
         }
