@@ -91,8 +91,7 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.API.Client
             var content = ReadStream(response.GetResponseStream());
             // The body is decoded as UTF-8 whatever charset the response declares. Parsing uses
             // ConverterJSON.Settings, which the request body is serialized without.
-            var result = JsonConvert.DeserializeObject<F>(Encoding.UTF8.GetString(content), ConverterJSON.Settings);
-            return result;
+            return JsonConvert.DeserializeObject<F>(Encoding.UTF8.GetString(content), ConverterJSON.Settings);
         }
 
         /// <summary>
