@@ -15,10 +15,6 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
         public string Key { get; private set; }
         public long Id { get; private set; }
         /// <summary>
-        /// The camera's own current resolution as listed.
-        /// </summary>
-        public CameraSupportInfo SupportInfo { get; private set; }
-        /// <summary>
         /// The resolution selected in the resolution box.
         /// </summary>
         public CameraSupportInfoCache SupportInfoCache { get; set; } = new CameraSupportInfoCache(null);
@@ -42,7 +38,6 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
             }
             Id = camera.Id;
             Key = string.Format("{0} ({1})", camera.Name, camera.Id);
-            SupportInfo = camera.SupportInfo;
             SupportInfoCache = new CameraSupportInfoCache(camera.SupportInfo);
             foreach (var info in camera.SupportInfoList ?? new List<CameraSupportInfo>())
             {
@@ -55,7 +50,6 @@ namespace EvdaRen.CyraTroAiSDK.Plugin.Window.CameraAreaSetting
         {
             Key = other.Key;
             Id = other.Id;
-            SupportInfo = other.SupportInfo;
             SupportInfoCache = other.SupportInfoCache;
             SupportInfoCacheMap = other.SupportInfoCacheMap;
         }
